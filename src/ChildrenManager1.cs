@@ -44,12 +44,10 @@ public class ChildrenManager1 : MonoBehaviour
         // finding all stop objs
 
 
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < 5; i++)
 
         {
 
-            // Only stop1 to stop4 are looked up, so slot 4 stays null and at most four active
-            // children fit.
             totalstopobjs[i] = GameObject.Find("stop" + (i + 1).ToString());
 
         }
