@@ -76,8 +76,9 @@ public class DailyBonusScript : MonoBehaviour
             Debug.Log("aaaaaaaaaaaaaa");
             PlayerPrefs.SetInt("TotalDays", dateNumber);
             }
-            // Days since the anchor, by day of month only: anchor 10, today 13 gives 3.
-            PlayerPrefs.SetInt("DifferentDate", dateNumber - PlayerPrefs.GetInt("TotalDays"));
+            // Days since the anchor, by day of month, plus ValueToAdd carried over a month change:
+            // anchor 10, today 13 gives 3.
+            PlayerPrefs.SetInt("DifferentDate", dateNumber + PlayerPrefs.GetInt("ValueToAdd") - PlayerPrefs.GetInt("TotalDays"));
         Debug.Log("DifferentDate" + PlayerPrefs.GetInt("DifferentDate"));
 
             // After a claim, Previousvalue is DifferentDate + 1, so equality means the next day

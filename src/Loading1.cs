@@ -69,10 +69,12 @@ public class Loading1 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("MusicOn")==0)
 		{
 			Debug.Log("Playing the sound");
+			Audio.Play();	
 		}
 		if(PlayerPrefs.GetInt("MusicOn")==1)
 		{
 			Debug.Log("Not Playing the sound");
+			Audio.Stop();	
 		}
 		
 		if(PlayerPrefs.GetInt("SelectedLanguage")==1)

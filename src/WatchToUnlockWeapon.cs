@@ -26,13 +26,13 @@ public class WatchToUnlockWeapon : MonoBehaviour
 	}
 	void CheckCount()
 	{
-		// Each finished video takes one off TotalViews. At zero or below, the "BusStatus" key for
-		// GunNum is set to 1.
+		// Each finished video takes one off TotalViews. At zero or below, the "Bus" key for
+		// GunNum is set to 1, which unlocks that bus.
 		TotalViews--;
 		WatchText.text="Watch " + TotalViews + " videos\nto unlock";
 		if(TotalViews<=0)
 		{
-			PlayerPrefs.SetInt("BusStatus"+GunNum,1);
+			PlayerPrefs.SetInt("Bus"+GunNum,1);
 			if(gameConfigs.mee)
 			{
 				gameConfigs.mee.jarToast("Succefully Unlocked Weapon");
