@@ -13,17 +13,15 @@ public class InLevelTests
         return bus;
     }
 
-    [Fact]
-    public void J21_DrivingHud_DriveIndicatorsLightsHornAndPause()
+    /// <summary>The HUD with the camera and the selected bus's lights that it looks up by name.</summary>
+    static InGameUiController Hud()
     {
-        Host.Reset("Level1");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
         var camera = Scene.Obj("RCCDemoSceneMainCamera");
         camera.AddComponent<AudioSource>();
         camera.AddComponent<RCCCarCamera>().HornSound = new AudioClip { name = "Horn" };
-        var left = Scene.Add<Light>("IndicatorLeftBus1");
-        var right = Scene.Add<Light>("IndicatorRightBus1");
-        var headlight = Scene.Obj("BlobLightProjectorBus1");
+        Scene.Add<Light>("IndicatorLeftBus1");
+        Scene.Add<Light>("IndicatorRightBus1");
+        Scene.Obj("BlobLightProjectorBus1");
         var hud = Scene.Screen<InGameUiController>("HUD");
         GameObject[] icons = new GameObject[13];
         for (int i = 0; i < icons.Length; i++) icons[i] = Scene.Obj("Icon" + i);
@@ -31,6 +29,18 @@ public class InLevelTests
         hud.RightIndicatorOn = icons[4]; hud.RightIndicatorOff = icons[5];
         hud.LeftIndicatorOn = icons[6]; hud.LeftIndicatorOff = icons[7];
         hud.LightOn = icons[8]; hud.LightOff = icons[9]; hud.PauseObj = icons[10];
+        return hud;
+    }
+
+    [Fact]
+    public void J21_DrivingHud_DriveIndicatorsLightsHornAndPause()
+    {
+        Host.Reset("Level1");
+        PlayerPrefs.SetInt("SelectedBusNo", 1);
+        var hud = Hud();
+        var left = GameObject.Find("IndicatorLeftBus1").GetComponent<Light>();
+        var right = GameObject.Find("IndicatorRightBus1").GetComponent<Light>();
+        var headlight = GameObject.Find("BlobLightProjectorBus1");
         Host.Frame();
         Assert.False(headlight.activeSelf);
         Assert.True(hud.GreenDrive.activeSelf && hud.RedRev.activeSelf && !hud.GreenRev.activeSelf);
@@ -76,7 +86,7 @@ public class InLevelTests
         Host.Frame();
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Scene.Logged("Scene loaded: Level1"));
-        hud = Scene.Screen<InGameUiController>("HUD");
+        hud = Hud();
         hud.NewBtnActions("Home");
         Host.Frame();
         Assert.Equal("Menu", Application.loadedLevelName);
