@@ -71,7 +71,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             if (typeof(UI.Graphic).IsAssignableFrom(type) && !(transform is RectTransform))
                 transform.ReplaceWith(new RectTransform());
