@@ -33,9 +33,8 @@ namespace UnityEngine
 
         public static void Reset(string scene = "")
         {
-            foreach (GameObject go in objects) go.destroyed = true;
-            foreach (MonoBehaviour mb in behaviours) mb.destroyed = true;
-            objects.Clear(); behaviours.Clear(); destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); Logged.Clear();
+            foreach (GameObject go in objects.ToArray()) Kill(go);
+            destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); Logged.Clear();
             PlayerPrefs.DeleteAll();
             time = 0; frame = 0; pendingScene = null;
             Time.timeScale = 1; Time.deltaTime = 0;
@@ -128,10 +127,13 @@ namespace UnityEngine
             o.destroyed = true;
             if (o is GameObject go)
             {
-                foreach (Component c in go.components) c.destroyed = true;
+                foreach (Component c in go.components)
+                {
+                    c.destroyed = true;
+                    if (c is MonoBehaviour mb) behaviours.Remove(mb);
+                }
                 foreach (Transform child in go.transform.children.ToArray()) Kill(child.gameObject);
                 objects.Remove(go);
-                behaviours.RemoveAll(mb => mb.gameObject == null);
             }
             else if (o is Component c)
             {
