@@ -135,10 +135,11 @@ public class BusSelection : MonoBehaviour
         {
             print("you need to purchase");
             // An unowned colour costs 400 coins, taken from the saved TotalCoins. For example,
-            // 1000 coins leave 600. The tcoins field is not touched here.
+            // 1000 coins leave 600. The tcoins field follows, so Buy spends what is left.
             if (PlayerPrefs.GetInt("TotalCoins") >= 400)
             {
                 PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 400);
+                tcoins = PlayerPrefs.GetInt("TotalCoins");
                 PlayerPrefs.SetInt(movecolorname, 1);
             }
             else if(PlayerPrefs.GetInt("TotalCoins")<400)
@@ -632,8 +633,8 @@ public class BusSelection : MonoBehaviour
     
     
 	/// <summary>
-	/// Runs every frame. The coin label is read from PlayerPrefs rather than tcoins, so it also
-	/// reflects colour purchases, which change only the saved value.
+	/// Runs every frame. The coin label is read from PlayerPrefs, so it also reflects colour
+	/// purchases.
 	/// </summary>
 	void Update ()
     {

@@ -45,6 +45,9 @@ public class Store : MonoBehaviour {
 	
 	void CheckPrices()
 	{
+		for(int i=0;i<BuyPrices.Length;i++){
+			BuyPrices[i].text=PlayerPrefs.GetString(InAppPurchaseManager.allSkus[i]);
+		}
 	}
 	
 	public void Left()

@@ -124,14 +124,13 @@ public class ShopTests
         Host.Run(0.52f);
         Assert.Equal("BusSelection", Application.loadedLevelName);
 
-        bs.Buy();
-        Assert.Equal(2200, PlayerPrefs.GetInt("TotalCoins"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Bus2"));
-        Assert.False(bs.lockimg.gameObject.activeSelf);
-
         bs.BusFunctions("Three");
         Host.Frame();
+        Assert.Equal(2600, PlayerPrefs.GetInt("TotalCoins"));
+        bs.Buy();
         Assert.Equal(1800, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Bus2"));
+        Assert.False(bs.lockimg.gameObject.activeSelf);
         Assert.Same(bs.Bus2MatColors[2], bs.Bus2Obj.GetComponent<Renderer>().materials[0].mainTexture);
         Assert.Equal(3, PlayerPrefs.GetInt("Bus2Color"));
         Assert.False(bs.Bus2ColorPrices[1].activeSelf);
@@ -159,6 +158,20 @@ public class ShopTests
         Host.Run(0.52f);
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedBusNo"));
         Assert.Equal("Loading", Application.loadedLevelName);
+
+        Host.Reset("BusSelection");
+        PlayerPrefs.SetInt("SelectedBusNo", 1);
+        PlayerPrefs.SetInt("TotalCoins", 1000);
+        PlayerPrefs.SetInt("Bus1Color1", 1);
+        bs = BuildBusSelection();
+        bs.BusFunctions("Right");
+        Host.Run(0.52f);
+        bs.BusFunctions("Two");
+        bs.Buy();
+        Host.Run(0.3f);
+        Assert.Equal("Store", Application.loadedLevelName);
+        Assert.Equal(0, PlayerPrefs.GetInt("Bus2"));
+        Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
 
         Host.Reset("BusSelection");
         PlayerPrefs.SetInt("SelectedBusNo", 1);
@@ -218,9 +231,14 @@ public class ShopTests
     public void J11_Store_AsksForPurchasesAndCloses()
     {
         Host.Reset("Store");
+        for (int i = 0; i < 6; i++) GoogleIAB.setPrice(Skus[i], "$" + i + ".99");
         Scene.Add<InAppPurchaseManager>("InAppPurchaseManager");
         var store = Scene.Screen<Store>("Store");
-        Host.Frame();
+        store.BuyPrices = new Text[6];
+        for (int i = 0; i < 6; i++) store.BuyPrices[i] = Scene.Txt("Price" + i);
+        Host.Run(5.1f);
+        store.Right();
+        for (int i = 0; i < 6; i++) Assert.Equal("$" + i + ".99", store.BuyPrices[i].text);
         for (int i = 1; i <= 6; i++)
         {
             store.StoreMethods("Buy" + i);
@@ -233,7 +251,7 @@ public class ShopTests
         Assert.Equal("Menu", Application.loadedLevelName);
 
         Host.Reset("Store");
-        Scene.Screen<Store>("Store");
+        Scene.Screen<Store>("Store").BuyPrices = new Text[0];
         Host.Frame();
         Host.KeyDown(KeyCode.Escape);
         Host.Frame();
