@@ -75,6 +75,11 @@ public class BirdAiContriller : MonoBehaviour
     }
     void FixedUpdate()
     {
+        // Past the last waypoint the bird stays where it is.
+        if (currentWaypoint >= NewWaypoints.Length)
+        {
+            return;
+        }
 
         // Convert the current waypoint's location into our platform's local space, at our own height.
         // This allows us to find how far away it is from our platform, in local space.
@@ -97,7 +102,7 @@ public class BirdAiContriller : MonoBehaviour
         
         }
         // The bird only advances while the bus is within 15 units, so it waits for the player.
-        if(Vector3.Distance(BusObj.transform.position,transform.position)<15)
+        if(currentWaypoint < NewWaypoints.Length && Vector3.Distance(BusObj.transform.position,transform.position)<15)
         {
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(NewWaypoints[currentWaypoint].transform.position.x, transform.position.y, NewWaypoints[currentWaypoint].transform.position.z), Time.deltaTime * (TempForBirdSpeed));
         }

@@ -155,9 +155,10 @@ public class InGameUiController : MonoBehaviour {
 		if (BtnAction == "Lefti") {
 
 
-			// Turning on one side always stops the other side's blinking and forces its light to
-			// 0, so both never blink together.
+			// Turning on one side always stops the other side's blinking, clears its flag and
+			// forces its light to 0, so both never blink together.
 			CancelInvoke ("RightIndicator");
+			RightIndBool = false;
 
 			RightIndicatorOn.SetActive(false);
 			RightIndicatorOff.SetActive(true);
@@ -343,6 +344,7 @@ public class InGameUiController : MonoBehaviour {
 		if (BtnAction == "Righti") {
 
 			CancelInvoke ("LeftIndicator");
+			leftIndBool = false;
 
 			LeftIndicatorOn.SetActive(false);
 			LeftIndicatorOff.SetActive(true);

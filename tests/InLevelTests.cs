@@ -63,6 +63,15 @@ public class InLevelTests
         Host.Run(1);
         Assert.NotEqual(first, right.intensity);
         Assert.Equal(0f, left.intensity);
+        hud.NewBtnActions("Lefti");
+        Assert.True(hud.LeftIndicatorOn.activeSelf && !hud.RightIndicatorOn.activeSelf);
+        Host.Frame();
+        first = left.intensity;
+        Host.Run(1);
+        Assert.NotEqual(first, left.intensity);
+        Assert.Equal(0f, right.intensity);
+        hud.NewBtnActions("Righti");
+        Assert.True(hud.RightIndicatorOn.activeSelf);
         hud.NewBtnActions("Righti");
         Host.Run(2);
         Assert.Equal(0f, right.intensity);
@@ -236,6 +245,12 @@ public class InLevelTests
         Host.Run(2.5f);
         Assert.Equal(1, bird.currentWaypoint);
         Assert.True(bird.transform.position.x > 0);
+        Host.Run(4);
+        Assert.Equal(2, bird.currentWaypoint);
+        Vector3 held = bird.transform.position;
+        Host.Run(1);
+        Assert.Equal(held, bird.transform.position);
+        Assert.False(Scene.Logged("Exception"));
     }
 
     [Fact]

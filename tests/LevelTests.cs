@@ -28,8 +28,12 @@ public class LevelTests
         t.rotation = Quaternion.Euler(30, 45, 60);
         t.localScale = new Vector3(2, 3, 4);
         Assert.Equal(24f, t.localToWorldMatrix.GetDeterminant(), 3);
+        t.rotation = Quaternion.Euler(0, 90, 0);
+        Vector3 scale = t.localToWorldMatrix.GetScale();
+        Assert.Equal(2f, scale.x, 3);
+        Assert.Equal(3f, scale.y, 3);
+        Assert.Equal(4f, scale.z, 3);
         var shear = new Matrix4x4 { m00 = 1, m01 = 2, m11 = 1, m22 = 1, m33 = 1 };
         Assert.Equal(1f, shear.GetDeterminant(), 3);
-        Assert.Equal((float)System.Math.Sqrt(5), shear.GetScale().x, 3);
     }
 }

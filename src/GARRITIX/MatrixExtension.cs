@@ -4,13 +4,13 @@ namespace GARRITIX
     public static class MatrixExtension
     {
         /// <summary>
-        /// Each component is the length of one row of the upper-left 3x3, so diag(2,3,4) gives
+        /// Each component is the length of one column of the upper-left 3x3, so diag(2,3,4) gives
         /// (2,3,4).
         /// </summary>
         public static Vector3 GetScale(this Matrix4x4 mat)
         {
             return new Vector3(
-            Vector3.Magnitude(new Vector3(mat.m00, mat.m01, mat.m02)), Vector3.Magnitude(new Vector3(mat.m10, mat.m11, mat.m12)), Vector3.Magnitude(new Vector3(mat.m20, mat.m21, mat.m22)));
+            Vector3.Magnitude(new Vector3(mat.m00, mat.m10, mat.m20)), Vector3.Magnitude(new Vector3(mat.m01, mat.m11, mat.m21)), Vector3.Magnitude(new Vector3(mat.m02, mat.m12, mat.m22)));
         }
         /// <summary>
         /// Uses only the upper-left 3x3 and ignores translation, so diag(2,3,4) gives 24.
