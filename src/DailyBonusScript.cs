@@ -53,10 +53,12 @@ public class DailyBonusScript : MonoBehaviour
             PlayerPrefs.SetInt("MonthNumber", monthNUmber);
             PlayerPrefs.SetInt("ValueToAdd", PlayerPrefs.GetInt("Previousvalue"));
             }
-            // A lower month, such as January after December, only updates the stored month.
+            // A lower month, such as January after December, carries the streak as a higher
+            // month does.
             if (PlayerPrefs.GetInt("MonthNumber") > monthNUmber)
             {
             Debug.Log("Dec Month");
+            PlayerPrefs.SetInt("ValueToAdd", PlayerPrefs.GetInt("Previousvalue") + (PlayerPrefs.GetInt("TotalDays")-1));
             PlayerPrefs.SetInt("MonthNumber", monthNUmber);
             }
             if (monthNUmber > PlayerPrefs.GetInt("MonthNumber"))

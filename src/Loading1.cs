@@ -23,11 +23,19 @@ public class Loading1 : MonoBehaviour {
 	
 	void Start ()
 	{
-		// Music, sound and control type are forced to their defaults on every run, not only the
-		// first.
-		PlayerPrefs.SetInt("MusicOn",0);
-		PlayerPrefs.SetInt("SoundOn",0);
-		PlayerPrefs.SetInt("ControltypeSelected",1);
+		// Music, sound and control type get their defaults only on the first run.
+		if(!PlayerPrefs.HasKey("MusicOn"))
+		{
+			PlayerPrefs.SetInt("MusicOn",0);
+		}
+		if(!PlayerPrefs.HasKey("SoundOn"))
+		{
+			PlayerPrefs.SetInt("SoundOn",0);
+		}
+		if(!PlayerPrefs.HasKey("ControltypeSelected"))
+		{
+			PlayerPrefs.SetInt("ControltypeSelected",1);
+		}
 	
 		// HasKey guards keep existing progress; only missing keys get defaults.
 		if(!PlayerPrefs.HasKey("IntroLevelIsDone"))

@@ -58,6 +58,8 @@ public class Menu : MonoBehaviour {
 
 
 	void OnEnable() { 
+		GPGManager.authenticationSucceededEvent += HandleauthenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += HandleauthenticationFailedEvent;
 	}
 
 
@@ -67,6 +69,8 @@ public class Menu : MonoBehaviour {
 	}
 
 	void OnDisable() {
+		GPGManager.authenticationSucceededEvent -= HandleauthenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= HandleauthenticationFailedEvent;
 	}
 
 	
@@ -77,6 +81,8 @@ public class Menu : MonoBehaviour {
 
 	public void CheckGoogleSignin()
 	{
+		gsignout.gameObject.SetActive (PlayGameServices.isSignedIn ());
+		gsignin.gameObject.SetActive (!PlayGameServices.isSignedIn ());
 	}
 	void Start () {
 
@@ -199,14 +205,14 @@ public class Menu : MonoBehaviour {
 	void CheckMusic()
 	{
 		if (music) {
-			PlayerPrefs.SetInt("MusicOn",1);
+			PlayerPrefs.SetInt("MusicOn",0);
 			musicon.gameObject.SetActive (true);
 			musicoff.gameObject.SetActive (false);
 			PlayerPrefs.SetString ("music", music.ToString ());
 			print (music);
 		}
 		if (!music) {
-			PlayerPrefs.SetInt("MusicOn",0);
+			PlayerPrefs.SetInt("MusicOn",1);
 			musicon.gameObject.SetActive (false);
 			musicoff.gameObject.SetActive (true);
 			PlayerPrefs.SetString ("music", music.ToString ());
@@ -228,14 +234,14 @@ public class Menu : MonoBehaviour {
 	void CheckSound()
 	{
 		if (sound) {
-			PlayerPrefs.SetInt("SoundOn",1);
+			PlayerPrefs.SetInt("SoundOn",0);
 			soundon.gameObject.SetActive (true);
 			soundoff.gameObject.SetActive (false);
 			PlayerPrefs.SetString ("sound", sound.ToString ());
 			print (sound);
 		}
 		if (!sound) {
-			PlayerPrefs.SetInt("SoundOn",0);
+			PlayerPrefs.SetInt("SoundOn",1);
 			soundon.gameObject.SetActive (false);
 			soundoff.gameObject.SetActive (true);
 			PlayerPrefs.SetString ("sound", sound.ToString ());
@@ -377,6 +383,7 @@ public class Menu : MonoBehaviour {
 
 	void CallSelectLAng()
 	{
+		Application.LoadLevel ("SelectLanguage");
 	}
 
 	/// <summary>

@@ -1,6 +1,8 @@
 // Stand-in for the Prime31 Play Games plug-in and the publisher's GSConfig helper (a sign-in
-// service, not rebuilt), called by Menu and LevelComplete. Signing in signs in a local player;
-// leaderboards keep the best score per board; showing a board only writes to the log.
+// service, not rebuilt), called by Menu and LevelComplete. Signing in signs in a local player and
+// raises GPGManager's success event; leaderboards keep the best score per board; showing a board
+// only writes to the log.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -17,6 +19,7 @@ namespace Prime31
         {
             signedIn = true;
             Debug.Log("PlayGameServices: signed in");
+            if (GPGManager.authenticationSucceededEvent != null) GPGManager.authenticationSucceededEvent("local player");
         }
 
         public static void signOut()
@@ -38,6 +41,12 @@ namespace Prime31
         public static void showAchievements() { Debug.Log("PlayGameServices: achievements shown"); }
 
         internal static void Reset() { signedIn = false; best.Clear(); }
+    }
+
+    public static class GPGManager
+    {
+        public static Action<string> authenticationSucceededEvent;
+        public static Action<string> authenticationFailedEvent;
     }
 }
 

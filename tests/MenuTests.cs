@@ -22,6 +22,8 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedBusNo"));
         Assert.Equal(7, PlayerPrefs.GetInt("UnlockedLevels"));
         for (int i = 1; i <= 8; i++) Assert.Equal(1, PlayerPrefs.GetInt("Bus" + i + "Color"));
+        Assert.True(PlayerPrefs.HasKey("MusicOn") && PlayerPrefs.HasKey("SoundOn"));
+        Assert.Equal(1, PlayerPrefs.GetInt("ControltypeSelected"));
         Assert.True(l.Audio.isPlaying);
         Assert.Null(l.morph.sprite);
         for (int i = 0; i < 3; i++)
@@ -29,6 +31,21 @@ public class MenuTests
             Host.Frame(0.025f);
             Assert.Same(l.morphimg[i], l.morph.sprite);
         }
+
+        Host.Reset("Loading1");
+        PlayerPrefs.SetInt("MusicOn", 1);
+        PlayerPrefs.SetInt("SoundOn", 1);
+        PlayerPrefs.SetInt("ControltypeSelected", 2);
+        l = Scene.Screen<Loading1>("Loading1");
+        l.morph = Scene.Img("Morph");
+        l.morphimg = new[] { new Sprite() };
+        l.LoadingText = Scene.Txt("LoadingText");
+        l.PleaseWait = Scene.Txt("PleaseWait");
+        Host.Frame(0.025f);
+        Assert.Equal(1, PlayerPrefs.GetInt("MusicOn"));
+        Assert.Equal(1, PlayerPrefs.GetInt("SoundOn"));
+        Assert.Equal(2, PlayerPrefs.GetInt("ControltypeSelected"));
+        Assert.False(l.Audio.isPlaying);
     }
 
     [Fact]
@@ -68,6 +85,8 @@ public class MenuTests
         m.modes = new[] { Scene.Obj("LeftRightMode"), Scene.Obj("SteeringMode") };
         m.ForOtherLangSettings = Scene.Obj("OtherLang");
         m.QuitObj = Scene.Obj("QuitPrompt");
+        m.gsignin = Scene.Obj("GSignIn");
+        m.gsignout = Scene.Obj("GSignOut");
         Host.Frame();
         return m;
     }
@@ -100,21 +119,25 @@ public class MenuTests
         Host.Run(0.52f);
         Assert.True(m.settingspanel.activeSelf && !m.menupanel.activeSelf);
 
-        m.SettingsMethod("soundbutton");
-        Assert.Equal(0, PlayerPrefs.GetInt("SoundOn"));
-        Assert.Equal("False", PlayerPrefs.GetString("sound"));
-        Assert.True(m.soundoff.activeSelf && !m.soundon.activeSelf);
+        Assert.True(m.Audio.isPlaying);
         m.SettingsMethod("soundbutton");
         Assert.Equal(1, PlayerPrefs.GetInt("SoundOn"));
-        Assert.True(m.soundon.activeSelf && !m.soundoff.activeSelf);
-
+        Assert.Equal("False", PlayerPrefs.GetString("sound"));
+        Assert.True(m.soundoff.activeSelf && !m.soundon.activeSelf);
+        Host.Logged.Clear();
+        m.SettingsMethod("musicbutton");
+        Assert.False(Scene.Logged("PlayOneShot Click"));
+        Assert.Equal(1, PlayerPrefs.GetInt("MusicOn"));
+        Assert.Equal("False", PlayerPrefs.GetString("music"));
+        Assert.True(!m.Audio.isPlaying && m.musicoff.activeSelf && !m.musicon.activeSelf);
         m.SettingsMethod("musicbutton");
         Assert.Equal(0, PlayerPrefs.GetInt("MusicOn"));
-        Assert.Equal("False", PlayerPrefs.GetString("music"));
-        Assert.True(m.Audio.isPlaying && m.musicoff.activeSelf);
-        m.SettingsMethod("musicbutton");
-        Assert.Equal(1, PlayerPrefs.GetInt("MusicOn"));
-        Assert.True(!m.Audio.isPlaying && m.musicon.activeSelf);
+        Assert.Equal("True", PlayerPrefs.GetString("music"));
+        Assert.True(m.Audio.isPlaying && m.musicon.activeSelf && !m.musicoff.activeSelf);
+        m.SettingsMethod("soundbutton");
+        Assert.Equal(0, PlayerPrefs.GetInt("SoundOn"));
+        Assert.Equal("True", PlayerPrefs.GetString("sound"));
+        Assert.True(m.soundon.activeSelf && !m.soundoff.activeSelf);
 
         m.SettingsMethod("Right");
         Assert.Equal(2, PlayerPrefs.GetInt("ControltypeSelected"));
@@ -127,14 +150,20 @@ public class MenuTests
         Host.Run(0.52f);
         Assert.True(!m.settingspanel.activeSelf && m.menupanel.activeSelf);
         Assert.True(PlusButtonsAPIExample.mee.gameObject.activeSelf);
+
+        m.SettingsMethod("SelectLanguage");
+        Host.Run(0.52f);
+        Assert.Equal("SelectLanguage", Application.loadedLevelName);
     }
 
     [Fact]
     public void J6_MenuOtherButtons()
     {
         Host.Reset("Menu");
+        Menu.testSignin = false;
         var m = BuildMenu();
-        Assert.True(Prime31.PlayGameServices.isSignedIn() || Menu.testSignin);
+        Assert.True(Prime31.PlayGameServices.isSignedIn());
+        Assert.True(m.gsignout.activeSelf && !m.gsignin.activeSelf);
         m.MenuMethod("moregames");
         Assert.True(Scene.Logged("OpenURL market://search?q=pub:"));
         m.MenuMethod("Yes");
@@ -151,8 +180,13 @@ public class MenuTests
         Assert.True(Scene.Logged("achievements shown"));
         m.MenuMethod("Gout");
         Assert.False(Prime31.PlayGameServices.isSignedIn());
+        Host.Run(0.96f);
+        Assert.True(m.gsignout.activeSelf);
+        Host.Run(0.06f);
+        Assert.True(m.gsignin.activeSelf && !m.gsignout.activeSelf);
         m.MenuMethod("Gplus");
         Assert.True(Prime31.PlayGameServices.isSignedIn());
+        Assert.True(m.gsignout.activeSelf && !m.gsignin.activeSelf);
         Host.KeyDown(KeyCode.Escape);
         Host.Frame();
         Assert.True(Scene.Logged("Exit prompt shown"));
@@ -192,31 +226,36 @@ public class MenuTests
     public void J7_DailyBonus_StreakAcrossDaysAndMonths()
     {
         Host.Reset("Menu");
-        var bonus = OpenOn(11, 29);
+        var bonus = OpenOn(11, 30);
         Assert.True(bonus.DailyBonusObj.activeSelf && !bonus.MenuObj.activeSelf);
         Assert.Equal("100", bonus.DayilyBonusText.text);
         Assert.Equal(100, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal(-421f, bonus.TodayClaimBtn.transform.localPosition.x);
         Claim(bonus);
 
-        bonus = OpenOn(11, 29);
+        bonus = OpenOn(11, 30);
         Assert.False(bonus.DailyBonusObj.activeSelf);
         Assert.Equal(100, PlayerPrefs.GetInt("TotalCoins"));
 
-        bonus = OpenOn(11, 30);
+        bonus = OpenOn(12, 1);
+        Assert.True(bonus.DailyBonusObj.activeSelf);
         Assert.Equal("200", bonus.DayilyBonusText.text);
         Assert.Equal(300, PlayerPrefs.GetInt("TotalCoins"));
         Claim(bonus);
 
-        bonus = OpenOn(12, 1);
-        Assert.True(bonus.DailyBonusObj.activeSelf);
-        Assert.Equal("300", bonus.DayilyBonusText.text);
-        Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
-        Claim(bonus);
-
-        bonus = OpenOn(12, 3);
+        bonus = OpenOn(12, 30);
         Assert.Equal("100", bonus.DayilyBonusText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("CurrentDayCount"));
-        Assert.Equal(700, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(400, PlayerPrefs.GetInt("TotalCoins"));
+        Claim(bonus);
+
+        bonus = OpenOn(12, 31);
+        Assert.Equal("200", bonus.DayilyBonusText.text);
+        Claim(bonus);
+
+        bonus = OpenOn(1, 1);
+        Assert.True(bonus.DailyBonusObj.activeSelf);
+        Assert.Equal("300", bonus.DayilyBonusText.text);
+        Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins"));
     }
 }

@@ -1,6 +1,7 @@
 // The stand-in's own loop (not Unity's API): it plays the engine's part for the example and the
-// tests. Each Frame runs Awake, Start, FixedUpdate, Update, due Invokes and coroutines, then
-// destroys what was destroyed and loads a scene that was asked for, as Unity does in a frame.
+// tests. Each Frame runs Awake and OnEnable, Start, FixedUpdate, Update, due Invokes and
+// coroutines, then destroys what was destroyed (OnDisable) and loads a scene that was asked for,
+// as Unity does in a frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,6 +77,7 @@ namespace UnityEngine
                     {
                         mb.awoken = awoke = true;
                         Call(mb, "Awake", null, false);
+                        if (mb.enabled) Call(mb, "OnEnable", null, false);
                     }
             }
             foreach (MonoBehaviour mb in behaviours.ToArray())
@@ -129,17 +131,23 @@ namespace UnityEngine
             {
                 foreach (Component c in go.components)
                 {
+                    if (c is MonoBehaviour mb) Drop(mb);
                     c.destroyed = true;
-                    if (c is MonoBehaviour mb) behaviours.Remove(mb);
                 }
                 foreach (Transform child in go.transform.children.ToArray()) Kill(child.gameObject);
                 objects.Remove(go);
             }
             else if (o is Component c)
             {
+                if (c is MonoBehaviour mb) Drop(mb);
                 c.gameObject.components.Remove(c);
-                if (c is MonoBehaviour mb) behaviours.Remove(mb);
             }
+        }
+
+        /// <summary>A script whose object goes gets OnDisable, as Unity gives it, and leaves the loop.</summary>
+        static void Drop(MonoBehaviour mb)
+        {
+            if (behaviours.Remove(mb) && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnDisable", null, false);
         }
 
         static bool Alive(MonoBehaviour mb) { return mb && mb.gameObject; }
