@@ -6,17 +6,24 @@ using Xunit;
 
 public class MenuTests
 {
-    [Fact]
-    public void J1_FirstRunLoading_SeedsDefaultsKeepsProgressAndMorphs()
+    /// <summary>The Loading1 scene: the screen with its morph sprites and texts, after its first frame.</summary>
+    static Loading1 BuildLoading1()
     {
-        Host.Reset("Loading1");
-        PlayerPrefs.SetInt("UnlockedLevels", 7);
         var l = Scene.Screen<Loading1>("Loading1");
         l.morph = Scene.Img("Morph");
         l.morphimg = new[] { new Sprite(), new Sprite(), new Sprite() };
         l.LoadingText = Scene.Txt("LoadingText");
         l.PleaseWait = Scene.Txt("PleaseWait");
         Host.Frame(0.025f);
+        return l;
+    }
+
+    [Fact]
+    public void J1_FirstRunLoading_SeedsDefaultsKeepsProgressAndMorphs()
+    {
+        Host.Reset("Loading1");
+        PlayerPrefs.SetInt("UnlockedLevels", 7);
+        var l = BuildLoading1();
         Assert.Equal(0, PlayerPrefs.GetInt("IntroLevelIsDone"));
         Assert.True(PlayerPrefs.HasKey("IntroLevelIsDone"));
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedBusNo"));
@@ -36,12 +43,7 @@ public class MenuTests
         PlayerPrefs.SetInt("MusicOn", 1);
         PlayerPrefs.SetInt("SoundOn", 1);
         PlayerPrefs.SetInt("ControltypeSelected", 2);
-        l = Scene.Screen<Loading1>("Loading1");
-        l.morph = Scene.Img("Morph");
-        l.morphimg = new[] { new Sprite() };
-        l.LoadingText = Scene.Txt("LoadingText");
-        l.PleaseWait = Scene.Txt("PleaseWait");
-        Host.Frame(0.025f);
+        l = BuildLoading1();
         Assert.Equal(1, PlayerPrefs.GetInt("MusicOn"));
         Assert.Equal(1, PlayerPrefs.GetInt("SoundOn"));
         Assert.Equal(2, PlayerPrefs.GetInt("ControltypeSelected"));

@@ -72,9 +72,14 @@ public class ShopTests
         return objs;
     }
 
-    /// <summary>The BusSelection scene: eight buses, their colours and price tags, the lock and the arrows.</summary>
-    static BusSelection BuildBusSelection()
+    /// <summary>The BusSelection scene: eight buses, their colours and price tags, the lock and the arrows.
+    /// Entered on bus 1 with the given coins; bus 1's colour 1 is owned, so entering takes no coins.</summary>
+    static BusSelection BuildBusSelection(int coins = 0)
     {
+        Host.Reset("BusSelection");
+        PlayerPrefs.SetInt("SelectedBusNo", 1);
+        PlayerPrefs.SetInt("TotalCoins", coins);
+        PlayerPrefs.SetInt("Bus1Color1", 1);
         BusSelection.bus = 1;
         Scene.Add<WebViewExit>("WebViewExit");
         var bs = Scene.Screen<BusSelection>("BusSelection");
@@ -107,11 +112,7 @@ public class ShopTests
     [Fact]
     public void J9_BusSelection_BrowseBuyPaintAndPlay()
     {
-        Host.Reset("BusSelection");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
-        PlayerPrefs.SetInt("TotalCoins", 3000);
-        PlayerPrefs.SetInt("Bus1Color1", 1);
-        var bs = BuildBusSelection();
+        var bs = BuildBusSelection(3000);
         Assert.Equal("Available", bs.pricetext.text);
         Assert.True(bs.buses[0].activeSelf && !bs.LeftBtn.activeSelf && bs.RightBtn.activeSelf);
 
@@ -145,11 +146,8 @@ public class ShopTests
         Assert.Equal("Store", Application.loadedLevelName);
         Assert.Equal(0, PlayerPrefs.GetInt("Bus7"));
 
-        Host.Reset("BusSelection");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
-        PlayerPrefs.SetInt("Bus1Color1", 1);
-        PlayerPrefs.SetInt("Bus3", 1);
         bs = BuildBusSelection();
+        PlayerPrefs.SetInt("Bus3", 1);
         bs.BusFunctions("Right");
         Host.Run(0.52f);
         bs.BusFunctions("Right");
@@ -159,11 +157,7 @@ public class ShopTests
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedBusNo"));
         Assert.Equal("Loading", Application.loadedLevelName);
 
-        Host.Reset("BusSelection");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
-        PlayerPrefs.SetInt("TotalCoins", 1000);
-        PlayerPrefs.SetInt("Bus1Color1", 1);
-        bs = BuildBusSelection();
+        bs = BuildBusSelection(1000);
         bs.BusFunctions("Right");
         Host.Run(0.52f);
         bs.BusFunctions("Two");
@@ -173,9 +167,6 @@ public class ShopTests
         Assert.Equal(0, PlayerPrefs.GetInt("Bus2"));
         Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
 
-        Host.Reset("BusSelection");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
-        PlayerPrefs.SetInt("Bus1Color1", 1);
         bs = BuildBusSelection();
         bs.BusFunctions("Back");
         Host.Frame();
@@ -193,9 +184,6 @@ public class ShopTests
     [Fact]
     public void J10_WatchToUnlock_EachVideoCountsDownThenTheBusIsUnlocked()
     {
-        Host.Reset("BusSelection");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
-        PlayerPrefs.SetInt("Bus1Color1", 1);
         var bs = BuildBusSelection();
         Scene.Add<gameConfigs>("gameConfigs");
         var button = Scene.Add<GUITexture>("WatchVideo");
