@@ -77,9 +77,11 @@ public class BusSelection : MonoBehaviour
         }
         Init();
         tcoins = PlayerPrefs.GetInt("TotalCoins");
+        // The saved bus is read before the colour check, so the check is for that bus and not the
+        // one last shown. A missing SelectedBusNo reads as bus 1, since CheckBusNo and OpenPatch
+        // index arrays with bus-1.
+        bus = PlayerPrefs.GetInt("SelectedBusNo", 1);
         CheckColorsLocks();
-        // SelectedBusNo must hold 1 to 8, since CheckBusNo and OpenPatch index arrays with bus-1.
-        bus = PlayerPrefs.GetInt("SelectedBusNo");
         CheckBusNo();
         OpenPatch();
 		

@@ -104,10 +104,10 @@ public class ChildrenManager : MonoBehaviour
     void Update()
     {
         //gets the bus queue points
-        if(PlayerObj == null)
+        if(PlayerObj == null && FindObjectOfType<RCCCarCameraConfig>() != null)
         {
-            // Queue points are gathered on the first frame PlayerObj is set; until then this check
-            // repeats every frame.
+            // Queue points are gathered on the first frame the bus's camera config is in the scene;
+            // until then this check repeats every frame.
             PlayerObj = FindObjectOfType<RCCCarCameraConfig>().transform;
 
             GetBusQueuePoints();

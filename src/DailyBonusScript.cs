@@ -27,8 +27,7 @@ public class DailyBonusScript : MonoBehaviour
     void Start ()
     {
        GiveDailyBonus();
-        // Previousvalue changes only on claim, so this is the stored value plus one even after
-        // GiveDailyBonus.
+        // Read after GiveDailyBonus, which stores Previousvalue once a day's coins are given.
         HowManyDays=PlayerPrefs.GetInt("Previousvalue")+1;
     }
 
@@ -83,9 +82,9 @@ public class DailyBonusScript : MonoBehaviour
             PlayerPrefs.SetInt("DifferentDate", dateNumber + PlayerPrefs.GetInt("ValueToAdd") - PlayerPrefs.GetInt("TotalDays"));
         Debug.Log("DifferentDate" + PlayerPrefs.GetInt("DifferentDate"));
 
-            // After a claim, Previousvalue is DifferentDate + 1, so equality means the next day
-            // (claim at 0, next day 1). Greater means at least one day was missed. Smaller leaves
-            // CallTheDailyBonus untouched, so after a claim the page stays hidden.
+            // Once a day is counted, Previousvalue is DifferentDate + 1, so equality means the next
+            // day (counted at 0, next day 1). Greater means at least one day was missed. Smaller
+            // leaves CallTheDailyBonus untouched, so the page stays hidden for the rest of the day.
             if (PlayerPrefs.GetInt("DifferentDate") == PlayerPrefs.GetInt("Previousvalue"))
             {
             Debug.Log("NotSkippedDay");
@@ -177,6 +176,11 @@ public class DailyBonusScript : MonoBehaviour
                 DayilyBonusText.text = "700";
             }
             PlayerPrefs.SetInt("CanPlayDailyChallenge", 1);
+            // The day is counted once its coins are given, as the claim counts it, so launching
+            // again that day neither pays again nor moves the streak on.
+            PlayerPrefs.SetInt("Previousvalue", 1 + PlayerPrefs.GetInt("DifferentDate"));
+            PlayerPrefs.SetInt("TempForMonth", 1);
+            PlayerPrefs.SetInt("CallTheDailyBonus", 0);
             Debug.Log("Call The Bonus Page");
         }
            

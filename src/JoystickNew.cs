@@ -44,7 +44,11 @@ public class JoystickNew : MonoBehaviour,IPointerDownHandler
             // most 0.05 units per axis.
             var move = new Vector3(yValue, 0, xValue);
             Chare.Move(move * 0.05F);
-            Chare.transform.rotation = Quaternion.LookRotation(move, Chare.transform.up);
+            // With the knob at the centre there is no direction, so the facing is kept.
+            if (move != Vector3.zero)
+            {
+                Chare.transform.rotation = Quaternion.LookRotation(move, Chare.transform.up);
+            }
             Chare.gameObject.GetComponent<Animator>().SetInteger("Present",1);
         }
         else

@@ -47,6 +47,7 @@ public class NewTouch : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointer
     }
     public virtual void OnPointerUp(PointerEventData ped)
     {
+        ClickingPlayerJoystick = false;
         InputVector = Vector3.zero;
         joystickImage.rectTransform.anchoredPosition = Vector3.zero;
     }

@@ -108,13 +108,14 @@ public class PickupTrigger : MonoBehaviour {
 		// Checks the root's tag, so a collider anywhere in the player's hierarchy counts.
 		if (other.GetComponent<Collider> ().transform.root.tag == "Player") {
 
-			// Only the first entry sends MoveTowardsBus to the parent. Destroy takes effect at the
-			// end of the frame, so the door, button and camera steps below still run on this call.
+			// Only the first entry sends MoveTowardsBus to the parent. The object goes 2 s later, so
+			// the door, button and camera steps below run and MakeBusOpen and DestroyCollider are
+			// called first.
 			if (!onetimecheck) {
 				onetimecheck=true;
 				transform.parent.gameObject.SendMessage ("MoveTowardsBus");
 
-				Destroy (gameObject);
+				Destroy (gameObject, 2f);
 					}
 
 			// SelectedBusNo 1 to 8 picks which door animators to enable. Buses 1, 2 and 6 have one

@@ -56,7 +56,8 @@ public class PickupTrigger1 : MonoBehaviour {
 				onetimecheck=true;
 				transform.parent.gameObject.SendMessage ("MoveTowardsBus");
 				
-				Destroy (gameObject);
+				// The object goes 5 s later, after MakeBusOpen and DestroyCollider have been called.
+				Destroy (gameObject, 5f);
 			}
 			
 			BusDoor1.gameObject.SetActive(true);

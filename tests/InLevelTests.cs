@@ -271,6 +271,7 @@ public class InLevelTests
         Assert.Equal(new Vector3(d * 100, d * 100, 0), (Vector3)knob.rectTransform.anchoredPosition);
         Assert.True(NewTouch.ClickingPlayerJoystick);
         touch.OnPointerUp(new PointerEventData());
+        Assert.False(NewTouch.ClickingPlayerJoystick);
         Assert.Equal(Vector3.zero, NewTouch.InputVector);
         Assert.Equal(Vector3.zero, (Vector3)knob.rectTransform.anchoredPosition);
     }

@@ -259,5 +259,11 @@ public class MenuTests
         Assert.True(bonus.DailyBonusObj.activeSelf);
         Assert.Equal("300", bonus.DayilyBonusText.text);
         Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins"));
+
+        // Launched again that day before the claim: nothing more is paid and the streak holds.
+        bonus = OpenOn(1, 1);
+        Assert.False(bonus.DailyBonusObj.activeSelf);
+        Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(3, PlayerPrefs.GetInt("CurrentDayCount"));
     }
 }

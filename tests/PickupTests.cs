@@ -49,7 +49,10 @@ public class PickupTests
         Assert.False(s.Buttons.activeSelf || s.Buttons1.activeSelf || s.Buttons2.activeSelf);
         Assert.True(View(s.CamViews, 4) && !View(s.CamViews, 0));
         Assert.True(s.BusDoor.GetComponent<Animator>().enabled);
+        var stopCollider = GameObject.Find("StopCollider");
         Host.Run(5.6f);
+        Assert.True(Scene.Logged("OpenTheDoor"));
+        Assert.False(stopCollider.activeSelf || s.PickupZone);
         Assert.Equal(GameObject.Find("stop1").transform.position, s.Kids[0].transform.position);
         Host.Run(0.8f);
         Assert.Equal(GameObject.Find("stop2").transform.position, s.Kids[1].transform.position);
@@ -96,6 +99,7 @@ public class PickupTests
         Assert.True(door.activeSelf && !door11.activeSelf && door.GetComponent<Animator>().enabled);
         Assert.True(View(s.CamViews, 3) && !s.Buttons.activeSelf);
         Host.Run(16);
+        Assert.False(trigger.ColliderOBj.activeSelf || trigger);
         foreach (GameObject kid in kids)
         {
             Assert.True(kid.GetComponent<Animator>().GetBool("sit"));

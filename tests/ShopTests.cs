@@ -73,14 +73,15 @@ public class ShopTests
     }
 
     /// <summary>The BusSelection scene: eight buses, their colours and price tags, the lock and the arrows.
-    /// Entered on bus 1 with the given coins; bus 1's colour 1 is owned, so entering takes no coins.</summary>
-    static BusSelection BuildBusSelection(int coins = 0)
+    /// Entered with the given coins, bus <paramref name="saved"/> saved (0: none yet) and bus
+    /// <paramref name="lastShown"/> last shown; bus 1's colour 1 is owned, so entering bus 1 takes no coins.</summary>
+    static BusSelection BuildBusSelection(int coins = 0, int saved = 1, int lastShown = 1)
     {
         Host.Reset("BusSelection");
-        PlayerPrefs.SetInt("SelectedBusNo", 1);
+        if (saved > 0) PlayerPrefs.SetInt("SelectedBusNo", saved);
         PlayerPrefs.SetInt("TotalCoins", coins);
         PlayerPrefs.SetInt("Bus1Color1", 1);
-        BusSelection.bus = 1;
+        BusSelection.bus = lastShown;
         Scene.Add<WebViewExit>("WebViewExit");
         var bs = Scene.Screen<BusSelection>("BusSelection");
         bs.colorpatch = Objs("Patch", 8);
@@ -167,7 +168,14 @@ public class ShopTests
         Assert.Equal(0, PlayerPrefs.GetInt("Bus2"));
         Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
 
-        bs = BuildBusSelection();
+        // Entered again after browsing to bus 8: the colour check is for the saved bus 1.
+        bs = BuildBusSelection(1000, 1, 8);
+        Assert.Equal(1000, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Bus8Color1"));
+        // The first launch has no saved bus yet: bus 1 is shown.
+        bs = BuildBusSelection(0, 0);
+        Assert.True(bs.buses[0].activeSelf && !bs.LeftBtn.activeSelf);
+        Assert.False(Scene.Logged("Exception"));
         bs.BusFunctions("Back");
         Host.Frame();
         Assert.Equal("LevelSelection", Application.loadedLevelName);

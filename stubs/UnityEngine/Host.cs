@@ -22,6 +22,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
+        internal static readonly List<KeyValuePair<Object, double>> destroyLater = new List<KeyValuePair<Object, double>>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static double time;
@@ -35,7 +36,7 @@ namespace UnityEngine
         public static void Reset(string scene = "")
         {
             foreach (GameObject go in objects.ToArray()) Kill(go);
-            destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); Logged.Clear();
+            destroyQueue.Clear(); destroyLater.Clear(); invokes.Clear(); coroutines.Clear(); Logged.Clear();
             PlayerPrefs.DeleteAll();
             time = 0; frame = 0; pendingScene = null;
             Time.timeScale = 1; Time.deltaTime = 0;
@@ -113,6 +114,8 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
+            foreach (var later in destroyLater.ToArray())
+                if (later.Value <= time + Epsilon) { destroyLater.Remove(later); Object.Destroy(later.Key); }
             foreach (Object o in destroyQueue.ToArray()) Kill(o);
             destroyQueue.Clear();
             if (pendingScene != null)

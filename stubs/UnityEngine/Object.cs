@@ -27,6 +27,7 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
 
         public static void Destroy(Object obj) { if (obj) Host.destroyQueue.Add(obj); }
+        public static void Destroy(Object obj, float t) { if (obj) Host.destroyLater.Add(new KeyValuePair<Object, double>(obj, Host.time + t)); }
         public static void DestroyObject(Object obj) { Destroy(obj); }
 
         public static T FindObjectOfType<T>() where T : Object

@@ -56,7 +56,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
         public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
