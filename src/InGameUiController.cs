@@ -1288,26 +1288,26 @@ public class InGameUiController : MonoBehaviour {
 
 		if(CameraOBj == null){
 
-			CameraOBj = GameObject.Find("RCCDemoSceneMainCamera") as GameObject;
+			CameraOBj = GameObject.Find("RCCDemoSceneMainCamera");
 
 		}
 
 		if(Buttons == null){
 
-			Buttons = GameObject.Find("Buttons") as GameObject;
+			Buttons = GameObject.Find("Buttons");
 
 		}
 
 
 		if(Buttons1 == null){
 
-			Buttons1 = GameObject.Find("Buttons1") as GameObject;
+			Buttons1 = GameObject.Find("Buttons1");
 
 		}
 
 		if(Buttons2 == null){
 
-			Buttons2 = GameObject.Find("Buttons2") as GameObject;
+			Buttons2 = GameObject.Find("Buttons2");
 
 		}
 
