@@ -139,8 +139,7 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt("UnlockedLevels",1);
 		}
 		
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on while the game runs.
-		Screen.sleepTimeout=(-1);
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		
 		settingspanel.gameObject.SetActive(false);
 		

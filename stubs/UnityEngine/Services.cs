@@ -1,5 +1,5 @@
 // Stand-in for Unity's static services that src/ calls: Application, SceneManager, Debug,
-// PlayerPrefs (kept in memory), Time, Input, Screen and WWW.EscapeURL.
+// PlayerPrefs (kept in memory), Time, Input, Screen, SleepTimeout and WWW.EscapeURL.
 using System;
 using System.Collections.Generic;
 
@@ -117,6 +117,11 @@ namespace UnityEngine
             Screen.width = width;
             Screen.height = height;
         }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
     }
 
     public static class WWW
