@@ -34,7 +34,7 @@ public class Settings : MonoBehaviour
 		GuiTextureSizer (ControlRight, 38, 40);
 
 		// Ref matches the full build size, so it always covers the whole screen.
-		GuiTextureSizer (Ref, 1280, 800);
+		GuiTextureSizer (Ref, buildTexPageWidth, buildTexPageHeight);
 	}
 	
 	// Update is called once per frame
