@@ -41,34 +41,32 @@ public class DailyBonusScript : MonoBehaviour
 
     void GiveDailyBonus()
     {
-      string month = string.Format("{0:D1}", currentdate.Month);
-      int monthNUmber = int.Parse(month);
+      int monthNumber = currentdate.Month;
 
             // TempForMonth stays 0 until the first claim, so until then every launch re-anchors
             // the month.
             if (PlayerPrefs.GetInt("TempForMonth") == 0)
             {
             Debug.Log("FirstMonth");
-            PlayerPrefs.SetInt("MonthNumber", monthNUmber);
+            PlayerPrefs.SetInt("MonthNumber", monthNumber);
             PlayerPrefs.SetInt("ValueToAdd", PlayerPrefs.GetInt("Previousvalue"));
             }
             // A lower month, such as January after December, carries the streak as a higher
             // month does.
-            if (PlayerPrefs.GetInt("MonthNumber") > monthNUmber)
+            if (PlayerPrefs.GetInt("MonthNumber") > monthNumber)
             {
             Debug.Log("Dec Month");
             PlayerPrefs.SetInt("ValueToAdd", PlayerPrefs.GetInt("Previousvalue") + (PlayerPrefs.GetInt("TotalDays")-1));
-            PlayerPrefs.SetInt("MonthNumber", monthNUmber);
+            PlayerPrefs.SetInt("MonthNumber", monthNumber);
             }
-            if (monthNUmber > PlayerPrefs.GetInt("MonthNumber"))
+            if (monthNumber > PlayerPrefs.GetInt("MonthNumber"))
             {
             Debug.Log("NextMonth");
             PlayerPrefs.SetInt("ValueToAdd", PlayerPrefs.GetInt("Previousvalue") + (PlayerPrefs.GetInt("TotalDays")-1));
-            PlayerPrefs.SetInt("MonthNumber", monthNUmber);
+            PlayerPrefs.SetInt("MonthNumber", monthNumber);
             }
 
-            string date = string.Format("{0:D1}", currentdate.Day);
-            int dateNumber = int.Parse(date);
+            int dateNumber = currentdate.Day;
         Debug.Log("DayNumber" + dateNumber);
 
         // On a first run, today's day of month becomes the anchor TotalDays.
