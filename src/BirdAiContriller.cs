@@ -36,9 +36,9 @@ public class BirdAiContriller : MonoBehaviour
         // SelectedBusNo is 1-based. An unset key reads 0 and gives index -1.
         BusObj = Buses[PlayerPrefs.GetInt("SelectedBusNo")-1].gameObject;
         // The route follows the child order under WayPointsParent.
-        int tempint = WayPointsParent.transform.childCount;
-        NewWaypoints = new GameObject[tempint];
-        for (int i = 0; i < tempint;i++)
+        int waypointCount = WayPointsParent.transform.childCount;
+        NewWaypoints = new GameObject[waypointCount];
+        for (int i = 0; i < waypointCount;i++)
         {
             NewWaypoints[i] = WayPointsParent.transform.GetChild(i).gameObject;
         }

@@ -83,11 +83,11 @@ public class ChildrenTest : MonoBehaviour
 
             {
                 yield return new WaitForSeconds(0.2f);
-                string dummy = getname + (i + 1).ToString();
-                GameObject tt = GameObject.Find(dummy);
-                if (tt != null)
+                string pointName = getname + (i + 1).ToString();
+                GameObject point = GameObject.Find(pointName);
+                if (point != null)
                 {
-                    points.Add(tt);
+                    points.Add(point);
                 }
 
             }
@@ -331,12 +331,12 @@ public class ChildrenTest : MonoBehaviour
 
             {
                 yield return new WaitForSeconds(0.2f);
-                string dummy = getname + "d" + (i + 1).ToString();
-                print(dummy);
-                GameObject tt = GameObject.Find(dummy);
-                if (tt != null)
+                string pointName = getname + "d" + (i + 1).ToString();
+                print(pointName);
+                GameObject point = GameObject.Find(pointName);
+                if (point != null)
                 {
-                    points.Add(tt);
+                    points.Add(point);
                 }
 
             }

@@ -37,11 +37,11 @@ public class ChildrenTest1 : MonoBehaviour {
             for (int i = 0; i < 5; i++)
             {
                 yield return new WaitForSeconds(0.2f);
-                string dummy = getname + (i + 1).ToString();
-                GameObject tt = GameObject.Find(dummy);
-                if (tt != null)
+                string pointName = getname + (i + 1).ToString();
+                GameObject point = GameObject.Find(pointName);
+                if (point != null)
                 {
-                    points.Add(tt);
+                    points.Add(point);
                 }
             }
         }
@@ -174,12 +174,12 @@ public class ChildrenTest1 : MonoBehaviour {
             for (int i = 0; i < 3; i++)
             {
                 yield return new WaitForSeconds(0.2f);
-                string dummy1 = getname + "d" + (i + 1).ToString();
-                print(dummy1);
-                GameObject tt = GameObject.Find(dummy1);
-                if (tt != null)
+                string pointName = getname + "d" + (i + 1).ToString();
+                print(pointName);
+                GameObject point = GameObject.Find(pointName);
+                if (point != null)
                 {
-                    points.Add(tt);
+                    points.Add(point);
                 }
             }
         }
