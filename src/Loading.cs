@@ -12,18 +12,18 @@ public class Loading : MonoBehaviour {
 	public Text per;
 	public Image morph;
 	public Sprite[] morphimg;
-	float tt;
+	float fill;
 	public GameObject StoreHeaderForLang;
 	public Text LoadingText;
 	public Text PleaseWait;
 	public AudioClip ButtonActionSound;
 	public AudioSource Audio;
 	public AudioClip BgAudio;
-	float dummmyProgress;
+	float dummyProgress;
 	
 	void Start ()
 	{	
-		dummmyProgress = 0;
+		dummyProgress = 0;
 		Time.timeScale = 1;
 		Audio= this.gameObject.GetComponent<AudioSource>();
 		Audio.clip=BgAudio;//Clip is set in the inspector
@@ -67,23 +67,23 @@ public class Loading : MonoBehaviour {
 	
 	void Update ()
 	{
-		  if (dummmyProgress < 100)
+		  if (dummyProgress < 100)
                 {
                     // 40 units per second reaches 100 in about 2.5 seconds regardless of real load
                     // progress.
-                    dummmyProgress += Time.deltaTime * 40;
+                    dummyProgress += Time.deltaTime * 40;
                 }
-                if (dummmyProgress >= 100)
+                if (dummyProgress >= 100)
                 {
-                    dummmyProgress = 100;
+                    dummyProgress = 100;
                     // Clamped to 100 first so the bar and text show exactly 100 while the scene
                     // load begins.
                     Application.LoadLevel(levelname);
 					
                 }
                 // Truncated to whole percent before scaling, so the fill steps in 1% increments.
-                loading.gameObject.GetComponent<Image>().fillAmount=(int)dummmyProgress * 0.01f;
+                loading.gameObject.GetComponent<Image>().fillAmount=(int)dummyProgress * 0.01f;
 
-                per.text = ((int)dummmyProgress).ToString();
+                per.text = ((int)dummyProgress).ToString();
 	}
 }

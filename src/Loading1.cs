@@ -13,7 +13,7 @@ public class Loading1 : MonoBehaviour {
 	public Text per;
 	public Image morph;
 	public Sprite[] morphimg;
-	float tt;
+	float fill;
 	public GameObject StoreHeaderForLang;
 	public Text LoadingText;
 	public Text PleaseWait;

@@ -13,7 +13,7 @@ public class LoadingNew : MonoBehaviour {
 	public Text per;
 	public Image morph;
 	public Sprite[] morphimg;
-	float tt;
+	float fill;
 	public GameObject StoreHeaderForLang;
 	public Text LoadingText;
 	public Text PleaseWait;
@@ -76,9 +76,9 @@ public class LoadingNew : MonoBehaviour {
 			per.text=(i/2).ToString()+"%";
 			// Fill reaches 1 at frame 200; with fewer than 201 sprites activation is never allowed
 			// here.
-			tt=i*0.005f;
-			loading.GetComponent<Image>().fillAmount=tt;
-			if(tt>=1)
+			fill=i*0.005f;
+			loading.GetComponent<Image>().fillAmount=fill;
+			if(fill>=1)
 			{
 				AsynObj.allowSceneActivation=true;
 			
