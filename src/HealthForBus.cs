@@ -46,10 +46,10 @@ public class HealthForBus : MonoBehaviour {
 			CountForHealth=CountForHealth+1;
 			// Hits are ignored for 2 s, so one crash counts once and not on every contact.
 			CanReduce=false;
-			Invoke("MAkeCanReduce",2f);
+			Invoke("MakeCanReduce",2f);
 		}
 	}
-	void MAkeCanReduce()
+	void MakeCanReduce()
 	{
 		CanReduce=true;
 	}

@@ -380,7 +380,7 @@ public class Menu : MonoBehaviour {
 		
 	}
 
-	void CallSelectLAng()
+	void CallSelectLang()
 	{
 		Application.LoadLevel ("SelectLanguage");
 	}
@@ -395,7 +395,7 @@ public class Menu : MonoBehaviour {
 			if(PlayerPrefs.GetInt("SoundOn")==0){
 				GetComponent<AudioSource>().PlayOneShot(ButtonActionSound);
 			}			
-			Invoke("CallSelectLAng",0.5f);
+			Invoke("CallSelectLang",0.5f);
 		}
 		
 		if (name1 == "soundbutton") {
