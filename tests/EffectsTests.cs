@@ -4,7 +4,7 @@ using Xunit;
 public class EffectsTests
 {
     [Fact]
-    public void J31_IntroScene_HidesTheListedObjects()
+    public void IntroScene_HidesTheListedObjects()
     {
         Host.Reset("IntroLevel");
         var intro = Scene.Add<IntroManager>("IntroManager");
@@ -16,7 +16,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void J32_BoostGlow_AlphaPulses()
+    public void BoostGlow_AlphaPulses()
     {
         Host.Reset("Level1");
         var glow = Scene.Add<MeshRenderer>("Glow");
@@ -35,7 +35,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void J33_SparkFrame_IconPulsesAndSparksTraceTheFrame()
+    public void SparkFrame_IconPulsesAndSparksTraceTheFrame()
     {
         Host.Reset("Menu");
         var frame = Scene.Add<type3Script>("Frame");
@@ -59,7 +59,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void J34_SpriteCycle_StepsEveryHalfSecond()
+    public void SpriteCycle_StepsEveryHalfSecond()
     {
         Host.Reset("Menu");
         var sprites = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite() };
@@ -74,7 +74,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void J35_FullScreenSprite_StretchedToTheView()
+    public void FullScreenSprite_StretchedToTheView()
     {
         Host.Reset("Menu");
         var cam = Scene.Add<Camera>("Main Camera");
@@ -88,7 +88,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void J36_GuiSizing_FromThe1280x800Layout()
+    public void GuiSizing_FromThe1280x800Layout()
     {
         Host.Reset("Menu");
         Screen.SetResolution(1920, 1080, true);
@@ -112,7 +112,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void J37_MeshCombine_ChildrenMeshesInOneMesh()
+    public void MeshCombine_ChildrenMeshesInOneMesh()
     {
         Host.Reset("Level1");
         var parent = Scene.Add<MeshFilter>("Houses");

@@ -33,7 +33,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J21_DrivingHud_DriveIndicatorsLightsHornAndPause()
+    public void DrivingHud_DriveIndicatorsLightsHornAndPause()
     {
         Host.Reset("Level1");
         PlayerPrefs.SetInt("SelectedBusNo", 1);
@@ -102,7 +102,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J22_PauseMenu_OnlyWhilePauseClickIsOne()
+    public void PauseMenu_OnlyWhilePauseClickIsOne()
     {
         Host.Reset("Level3");
         var pause = Scene.Add<PauseDriver>("PauseDriver");
@@ -143,7 +143,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J23_CrashDamage_ThreeHitsFailTheLevel()
+    public void CrashDamage_ThreeHitsFailTheLevel()
     {
         Host.Reset("Level2");
         var icons = new[] { Scene.Obj("Health1"), Scene.Obj("Health2"), Scene.Obj("Health3") };
@@ -173,7 +173,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J25_TutorialPopups_OnlyTheFirstPlayerEntryActs()
+    public void TutorialPopups_OnlyTheFirstPlayerEntryActs()
     {
         Host.Reset("Level1");
         var side = Scene.Add<BoxCollider>("BusSide", PlayerBus());
@@ -196,7 +196,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J26_BusStopDoors_OpenForThePlayer()
+    public void BusStopDoors_OpenForThePlayer()
     {
         Host.Reset("Level1");
         var doors = Scene.Add<DoorOpenON>("StopDoors");
@@ -211,7 +211,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J27_GuideBird_MovesOnlyWhileTheBusIsNear()
+    public void GuideBird_MovesOnlyWhileTheBusIsNear()
     {
         Host.Reset("Level1");
         PlayerPrefs.SetInt("SelectedBusNo", 1);
@@ -254,7 +254,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J28_TouchJoystick_InputVectorAndKnob()
+    public void TouchJoystick_InputVectorAndKnob()
     {
         Host.Reset("Level1");
         var pad = Scene.Add<Image>("Pad");
@@ -277,7 +277,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J29_StickJoystick_MovesAndTurnsTheCharacter()
+    public void StickJoystick_MovesAndTurnsTheCharacter()
     {
         Host.Reset("Level1");
         var driver = Scene.Add<CharacterController>("Driver");
@@ -305,7 +305,7 @@ public class InLevelTests
     }
 
     [Fact]
-    public void J30_FollowCamera_EasesTowardTheTarget()
+    public void FollowCamera_EasesTowardTheTarget()
     {
         Host.Reset("Level1");
         var target = Scene.Obj("Bus1").transform;

@@ -5,7 +5,7 @@ using Xunit;
 public class LevelTests
 {
     [Fact]
-    public void J24_TimeLimit_FailsTheLevelAfter31Seconds()
+    public void TimeLimit_FailsTheLevelAfter31Seconds()
     {
         Host.Reset("Level1");
         Scene.Add<MakeLevelFail>("Timer");
@@ -17,7 +17,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J38_MatrixHelpers_ScaleAndDeterminant()
+    public void MatrixHelpers_ScaleAndDeterminant()
     {
         var m = new Matrix4x4 { m00 = 2, m11 = 3, m22 = 4, m03 = 7, m33 = 1 };
         Assert.Equal(new Vector3(2, 3, 4), m.GetScale());

@@ -15,7 +15,7 @@ public class LoadingTests
     }
 
     [Fact]
-    public void J3_LevelLoading_GoesToIntroThenToSelectedLevel()
+    public void LevelLoading_GoesToIntroThenToSelectedLevel()
     {
         Host.Reset("Loading");
         LoadingScreen(out Image bar, out Text per);

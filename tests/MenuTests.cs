@@ -19,7 +19,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J1_FirstRunLoading_SeedsDefaultsKeepsProgressAndMorphs()
+    public void FirstRunLoading_SeedsDefaultsKeepsProgressAndMorphs()
     {
         Host.Reset("Loading1");
         PlayerPrefs.SetInt("UnlockedLevels", 7);
@@ -51,7 +51,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_Splash_ActivatesSelectLanguageOnceTheFillIsFull()
+    public void Splash_ActivatesSelectLanguageOnceTheFillIsFull()
     {
         Host.Reset("Splash");
         var l = Scene.Screen<LoadingNew>("LoadingNew");
@@ -94,7 +94,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_MenuPlay_LoadingFirstThenLevelSelection()
+    public void MenuPlay_LoadingFirstThenLevelSelection()
     {
         Host.Reset("Menu");
         BuildMenu().MenuMethod("Play");
@@ -111,7 +111,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_MenuSettings_TogglesAndControlType()
+    public void MenuSettings_TogglesAndControlType()
     {
         Host.Reset("Menu");
         var m = BuildMenu();
@@ -159,7 +159,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_MenuOtherButtons()
+    public void MenuOtherButtons()
     {
         Host.Reset("Menu");
         Menu.testSignin = false;
@@ -225,7 +225,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_DailyBonus_StreakAcrossDaysAndMonths()
+    public void DailyBonus_StreakAcrossDaysAndMonths()
     {
         Host.Reset("Menu");
         var bonus = OpenOn(11, 30);

@@ -22,7 +22,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J15_SelectedBusIsActiveInItsSavedColour()
+    public void SelectedBusIsActiveInItsSavedColour()
     {
         Host.Reset("Level1");
         PlayerPrefs.SetInt("SelectedBusNo", 2);
@@ -42,7 +42,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J16_PickupAtStop_ChildrenQueueBoardAndSit()
+    public void PickupAtStop_ChildrenQueueBoardAndSit()
     {
         var s = Level();
         s.PickupZone.SendMessage("OnTriggerEnter", s.Bus.GetComponent<Collider>());
@@ -70,7 +70,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J17_SingleBusPickup_FiveChildrenFit()
+    public void SingleBusPickup_FiveChildrenFit()
     {
         var s = Level();
         var stop = Scene.Obj("SingleBusStop");
@@ -110,7 +110,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J18_DropOff_CountsAfterOneAndAHalfSeconds()
+    public void DropOff_CountsAfterOneAndAHalfSeconds()
     {
         var s = Level();
         var front = s.FrontCheck.GetComponent<Collider>();
@@ -151,7 +151,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J19_SingleBusDropOff_RaisesTheSharedCount()
+    public void SingleBusDropOff_RaisesTheSharedCount()
     {
         var s = Level();
         var zone = Scene.Obj("DropZone1");
@@ -174,7 +174,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J20_ChildrenLeaveTheBus_AlongSeatsBusTriggerStopAndDropPoints()
+    public void ChildrenLeaveTheBus_AlongSeatsBusTriggerStopAndDropPoints()
     {
         var s = Level();
         Board(s);

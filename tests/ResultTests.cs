@@ -4,7 +4,7 @@ using Xunit;
 public class ResultTests
 {
     [Fact]
-    public void J13_LevelComplete_PaysUnlocksAndRevealsInTurn()
+    public void LevelComplete_PaysUnlocksAndRevealsInTurn()
     {
         Host.Reset("LevelComplete");
         PlayerPrefs.SetInt("SelectedLevel", 4);
@@ -57,7 +57,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J14_LevelFailed_PanelByCauseRetryAfterAPause()
+    public void LevelFailed_PanelByCauseRetryAfterAPause()
     {
         Host.Reset("LevelFailed");
         PlayerPrefs.SetInt("LevelFailCond", 1);

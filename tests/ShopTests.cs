@@ -23,7 +23,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J8_LevelSelection_LocksOffersPagesAndOpensLevels()
+    public void LevelSelection_LocksOffersPagesAndOpensLevels()
     {
         Host.Reset("LevelSelection");
         var ls = BuildLevelSelection(4);
@@ -111,7 +111,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J9_BusSelection_BrowseBuyPaintAndPlay()
+    public void BusSelection_BrowseBuyPaintAndPlay()
     {
         var bs = BuildBusSelection(3000);
         Assert.Equal("Available", bs.pricetext.text);
@@ -190,7 +190,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J10_WatchToUnlock_EachVideoCountsDownThenTheBusIsUnlocked()
+    public void WatchToUnlock_EachVideoCountsDownThenTheBusIsUnlocked()
     {
         var bs = BuildBusSelection();
         Scene.Add<gameConfigs>("gameConfigs");
@@ -224,7 +224,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J11_Store_AsksForPurchasesAndCloses()
+    public void Store_AsksForPurchasesAndCloses()
     {
         Host.Reset("Store");
         for (int i = 0; i < 6; i++) GoogleIAB.setPrice(Skus[i], "$" + i + ".99");
@@ -255,7 +255,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J12_InAppPurchases_PaidItemsGrantUnpaidChangeNothing()
+    public void InAppPurchases_PaidItemsGrantUnpaidChangeNothing()
     {
         Host.Reset("Store");
         GoogleIAB.setPrice(Skus[1], "$0.99");
